@@ -9,7 +9,7 @@ using System.Linq.Expressions;
 using System.Threading.Tasks;
 using Blog.Shared;
 using MatBlazor;
-using Blog.Shared.FileManagerModel;
+using static Blog.Shared.FileManagerModel;
 using System.IO;
 
 namespace Blog.BlazorApp.Pages.Admin
@@ -179,7 +179,7 @@ namespace Blog.BlazorApp.Pages.Admin
         {
             // The path is escaped so separators, spaces and "&" stay inside the single query
             // value.
-            var data = await Http.GetJsonAsync<DirectoryListResult>(remoteApi + "/list?path=" + Uri.EscapeDataString(path));
+            var data = await Http.GetFromJsonAsync<DirectoryListResult>(remoteApi + "/list?path=" + Uri.EscapeDataString(path));
             return data;
         }
 
