@@ -87,9 +87,9 @@ namespace Blog.BlazorApp.Pages.Admin
                 builder.OpenComponent<MatList>(31);
                 builder.AddAttribute(32, "ChildContent", (RenderFragment)(listBuilder =>
                 {
-                    // The ".." entry appears only while the current path is relative. Once the
-                    // path is rooted, such as the initial "/", no parent entry is offered.
-                    if (!Path.IsPathRooted(path))
+                    // The ".." entry appears unless the current path is a root, such as the
+                    // initial "/", which has no parent.
+                    if (Path.GetDirectoryName(path) != null)
                     {
                         listBuilder.OpenComponent<MatRipple>(33);
                         listBuilder.AddAttribute(34, "ChildContent", (RenderFragment)(rippleBuilder =>

@@ -47,15 +47,29 @@ namespace Blog.Tests
             var page = Go("http://localhost/filemanager", folder);
 
             page.WaitForAssertion(() => Assert.Equal(folder, page.Find("h3").TextContent));
-            var items = page.FindAll("li").Select(item => item.TextContent).ToList();
-            Assert.Equal(4, items.Count);
-            Assert.Equal(new[] { "one", "two" }, items.Take(2).Select(item => item.Split(' ').Last()).OrderBy(name => name));
-            Assert.Equal(new[] { "a.txt", "b.txt" }, items.Skip(2).Select(item => item.Split(' ').Last()).OrderBy(name => name));
+            var items = page.FindAll("li").Select(item => item.TextContent.Split(' ').Last()).ToList();
+            Assert.Equal(5, items.Count);
+            Assert.Equal("..", items[0]);
+            Assert.Equal(new[] { "one", "two" }, items.Skip(1).Take(2).OrderBy(name => name));
+            Assert.Equal(new[] { "a.txt", "b.txt" }, items.Skip(3).OrderBy(name => name));
 
             page.FindAll("li").First(item => item.TextContent.EndsWith("one")).Click();
 
             page.WaitForAssertion(() => Assert.Equal(Path.Combine(folder, "one"), page.Find("h3").TextContent));
-            Assert.EndsWith("inner", Assert.Single(page.FindAll("li")).TextContent);
+            Assert.Equal(new[] { "..", "inner" }, page.FindAll("li").Select(item => item.TextContent.Split(' ').Last()));
+
+            page.FindAll("li")[0].Click();
+
+            page.WaitForAssertion(() => Assert.Equal(folder, page.Find("h3").TextContent));
+            Assert.Equal(5, page.FindAll("li").Count);
+        }
+
+        [Fact]
+        public void OffersNoParentAtTheRoot()
+        {
+            var page = Go("http://localhost/filemanager", "/");
+            page.WaitForAssertion(() => Assert.Equal("/", page.Find("h3").TextContent));
+            Assert.DoesNotContain(page.FindAll("li"), item => item.TextContent.EndsWith(".."));
         }
 
         [Fact]
