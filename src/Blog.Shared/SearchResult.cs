@@ -9,8 +9,7 @@ namespace Blog.Shared
         {
             // Prefers QueryableResult, viewed as a plain sequence, over Result, then drops the
             // queryable; counts stay unchanged.
-            var r = this with { Result = QueryableResult?.AsEnumerable() ?? Result, QueryableResult = null };
-            return r;
+            return this with { Result = QueryableResult?.AsEnumerable() ?? Result, QueryableResult = null };
         }
     }
 }

@@ -179,8 +179,7 @@ namespace Blog.BlazorApp.Pages.Admin
         {
             // The path is escaped so separators, spaces and "&" stay inside the single query
             // value.
-            var data = await Http.GetFromJsonAsync<DirectoryListResult>(remoteApi + "/list?path=" + Uri.EscapeDataString(path));
-            return data;
+            return await Http.GetFromJsonAsync<DirectoryListResult>(remoteApi + "/list?path=" + Uri.EscapeDataString(path));
         }
 
         /// <summary>
