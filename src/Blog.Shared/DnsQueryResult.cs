@@ -8,7 +8,7 @@ namespace Blog.Shared
     public class DnsQueryResult
     {
         public string Hostname { get; set; }
-        public IEnumerable<string> Atliases { get; set; }
+        public IEnumerable<string> Aliases { get; set; }
         public IEnumerable<string> Addresses { get; set; }
     }
 }
