@@ -8,15 +8,15 @@ namespace System.Runtime.CompilerServices
         /// </summary>
         public readonly byte[] NullableFlags;
 
-        public NullableAttribute(byte t)
+        public NullableAttribute(byte flag)
         {
             // Wraps the single flag so readers handle one array shape.
-            NullableFlags = new[] { t };
+            NullableFlags = new[] { flag };
         }
-        public NullableAttribute(byte[] t)
+        public NullableAttribute(byte[] flags)
         {
             // Stored as given, not copied, so later changes to the array show here.
-            NullableFlags = t;
+            NullableFlags = flags;
         }
     }
 }

@@ -11,9 +11,9 @@ namespace System.Runtime.CompilerServices
         /// </summary>
         public readonly byte Flag;
 
-        public NullableContextAttribute(byte t)
+        public NullableContextAttribute(byte flag)
         {
-            this.Flag = t;
+            this.Flag = flag;
         }
     }
 }
